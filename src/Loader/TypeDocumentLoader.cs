@@ -28,10 +28,10 @@ namespace Skim.Ssms.AddIn.ActiveFileExplorer.Loader
 
         private void AddDocumentsToNodeGroup(DocumentTypeLoaderContext context, TreeNode groupNode)
         {
-            // The icon comes from DocumentInfoFactory but the text from DocumentNameParserFactory.
-            // Both must classify a document the same way for its name and icon to match.
+            // The icon and the text both come from DocumentInfoFactory, so a document's name and
+            // icon always match its kind.
             var getDocumentImageIndex = new System.Func<Document, int>((document) => GetImageIndex(DocumentInfoFactory.GetInfo(document).DocumentImageIndex));
-            var getDocumentName = new System.Func<Document, string>((document) => DocumentNameParserFactory.Create(document).GetDocumentName(document));
+            var getDocumentName = new System.Func<Document, string>((document) => DocumentInfoFactory.GetInfo(document).GetDocumentName());
 
             // Documents is a lazy query, so the filter reads each document's state only at this
             // point.

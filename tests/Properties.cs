@@ -1,0 +1,2 @@
+// Windows Forms wants one thread.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
