@@ -6,6 +6,8 @@ namespace Skim.Ssms.AddIn.ActiveFileExplorer
 
     using Microsoft.SqlServer.Management.UI.VSIntegration;
 
+    using EnvDTE;
+
     using Skim.Ssms.AddIn.ActiveFileExplorer.Loader;
 
     /// <summary>
@@ -16,6 +18,9 @@ namespace Skim.Ssms.AddIn.ActiveFileExplorer
     {
         private readonly ComboBox displayModeComboBox = new ComboBox { Dock = DockStyle.Top, DropDownStyle = ComboBoxStyle.DropDownList };
         private readonly TreeView documentTreeView = new TreeView { Dock = DockStyle.Fill, ImageList = new ImageList() };
+
+        // Held in a field so that the event source lives as long as the window.
+        private readonly WindowEvents windowEvents;
 
         public ITrackSelection TrackSelection { get; set; }
 
@@ -38,7 +43,32 @@ namespace Skim.Ssms.AddIn.ActiveFileExplorer
             };
             this.displayModeComboBox.SelectedIndexChanged += (sender, e) => this.LoadDocuments();
 
+            this.documentTreeView.NodeMouseDoubleClick += this.OnNodeMouseDoubleClick;
+            this.documentTreeView.AfterSelect += this.OnAfterSelect;
+
+            // The studio activates a window when a document is opened, activated or closed.
+            this.windowEvents = ServiceCache.ExtensibilityModel.Events.get_WindowEvents(null);
+            this.windowEvents.WindowActivated += (gotFocus, lostFocus) => this.LoadDocuments();
+
             this.LoadDocuments();
+        }
+
+        private void OnNodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e)
+        {
+            // Group nodes carry no document.
+            var document = e.Node.Tag as Document;
+            if (document != null)
+                document.Activate();
+        }
+
+        private void OnAfterSelect(object sender, TreeViewEventArgs e)
+        {
+            var document = e.Node.Tag as Document;
+            if (document == null || this.TrackSelection == null)
+                return;
+
+            var selection = new object[] { document };
+            this.TrackSelection.OnSelectChange(new Microsoft.VisualStudio.Shell.SelectionContainer { SelectableObjects = selection, SelectedObjects = selection });
         }
 
         private void LoadDocuments()

@@ -2,6 +2,7 @@ namespace Skim.Ssms.AddIn.ActiveFileExplorer.Tests
 {
     using System;
     using System.Linq;
+    using System.Reflection;
     using System.Windows.Forms;
 
     using Microsoft.SqlServer.Management.UI.VSIntegration;
@@ -92,6 +93,42 @@ namespace Skim.Ssms.AddIn.ActiveFileExplorer.Tests
 
             Assert.Equal("Queries:0[Query.sql:3] Solution Items:1[Quoted:4] Designers:2", Describe(Tree.Nodes));
             Assert.IsType<TypeDocumentLoader>(DocumentLoaderFactory.Create(DocumentLoadType.Default));
+        }
+
+        [Fact]
+        public void TreeFollowsDocumentsOpenedAndClosedInTheStudio()
+        {
+            this.Start();
+
+            this.studio.OpenDocument("New.sql", "/q/New.sql", "New.sql", "New caption");
+            Assert.Equal("Queries:0[New.sql:3] Solution Items:1 Designers:2", Describe(Tree.Nodes));
+
+            this.studio.MdiChildren.Single().Close();
+            Assert.Equal("Queries:0 Solution Items:1 Designers:2", Describe(Tree.Nodes));
+        }
+
+        [Fact]
+        public void DoubleClickingANodeActivatesItsDocument()
+        {
+            this.StartWithDocuments();
+            var node = Tree.Nodes[0].Nodes[0];
+
+            // The tree raises NodeMouseDoubleClick from this method when a node is double-clicked.
+            typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(Tree, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) });
+
+            Assert.Equal("Q2 caption", this.studio.ActiveMdiChild.Text);
+        }
+
+        [Fact]
+        public void SelectingANodeHandsItsDocumentToTheStudio()
+        {
+            var document = this.studio.OpenDocument("Notes.txt", "/s/Notes.txt", null, "Notes caption");
+            this.Start();
+
+            Tree.SelectedNode = Tree.Nodes[1].Nodes[0];
+
+            Assert.Same(document, this.studio.Controls.OfType<PropertyGrid>().Single().SelectedObject);
         }
 
         [Fact]
