@@ -10,11 +10,10 @@ namespace Skim.Ssms.AddIn.ActiveFileExplorer.Loader
     {
         protected override void LoadTreeView(TreeView treeView, IEnumerable<Document> documents)
         {
-            var getInfo = new System.Func<Document, IDocumentInfo>(DocumentInfoFactory.GetInfo);
             // These delegates rebuild the document info on every call, so each name is computed
             // once for sorting and again for its node text.
-            var getDocumentName = new System.Func<Document, string>((document) => getInfo(document).GetDocumentName());
-            var getDocumentImageIndex = new System.Func<Document, int>((document) => GetImageIndex(getInfo(document).DocumentImageIndex));
+            var getDocumentName = new System.Func<Document, string>((document) => DocumentInfoFactory.GetInfo(document).GetDocumentName());
+            var getDocumentImageIndex = new System.Func<Document, int>((document) => GetImageIndex(DocumentInfoFactory.GetInfo(document).DocumentImageIndex));
 
             // Builds a flat list with no group nodes, holding only documents with an active
             // window, sorted by display name. The query runs lazily in the foreach.
